@@ -103,7 +103,7 @@ namespace Bridarex
 
         private void BridarexApp_FormClosing(object sender, FormClosingEventArgs e)
         {
-            IDockContent[] documents = this.dockPanel.GetDocuments();
+            IDockContent[] documents = this.dockPanel.DocumentsToArray();
 
             foreach (IDockContent dockContent in documents)
             {
@@ -516,7 +516,7 @@ namespace Bridarex
              */
             ThreadForm selectedThreadForm = null;
 
-            foreach (IDockContent document in this.dockPanel.GetDocuments())
+            foreach (IDockContent document in this.dockPanel.DocumentsToArray())
             {
                 ThreadForm threadForm = document as ThreadForm;
 

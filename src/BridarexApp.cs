@@ -70,6 +70,37 @@ namespace Bridarex
 
 	}
 
+	public class VipToolStrip : System.Windows.Forms.ToolStrip
+	{
+		private const int WM_MOUSEACTIVATE = 0x0021;
+		private const int MA_ACTIVATE = 1;
+		private const int MA_ACTIVATEANDEAT = 2;
+
+		public VipToolStrip()
+		{
+		}
+		public VipToolStrip(System.ComponentModel.IContainer container)
+		{
+			// Adding to the container ties this strip's disposal to it.
+			container.Add(this);
+		}
+
+		/// <summary>
+		/// While true, a click on the strip of an inactive window activates the window and also
+		/// reaches the clicked button.
+		/// </summary>
+		public bool EnableClickThrough { get; set; }
+
+		protected override void WndProc(ref Message m)
+		{
+			base.WndProc(ref m);
+			if (this.EnableClickThrough && m.Msg == WM_MOUSEACTIVATE && m.Result == (IntPtr)MA_ACTIVATEANDEAT)
+			{
+				m.Result = (IntPtr)MA_ACTIVATE;
+			}
+		}
+	}
+
 	public class VipThread : VipHttp
 	{
 		private BridarexApp bridarexApp;

@@ -143,6 +143,45 @@ namespace Bridarex {
 
 
     /// <summary>
+    /// Borderless window filled by a single picture.
+    /// </summary>
+    public class PopupImageForm : System.Windows.Forms.Form {
+        internal global::System.Windows.Forms.PictureBox pictureBox;
+
+        public PopupImageForm() {
+            InitializeComponent();
+        }
+
+        void InitializeComponent() {
+            this.pictureBox = new global::System.Windows.Forms.PictureBox();
+            ((global::System.ComponentModel.ISupportInitialize)(this.pictureBox)).BeginInit();
+            this.SuspendLayout();
+            //
+            // pictureBox
+            //
+            this.pictureBox.Dock = global::System.Windows.Forms.DockStyle.Fill;
+            this.pictureBox.Location = new global::System.Drawing.Point(0, 0);
+            this.pictureBox.Name = "pictureBox";
+            this.pictureBox.Size = new global::System.Drawing.Size(292, 273);
+            this.pictureBox.SizeMode = global::System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBox.TabIndex = 0;
+            this.pictureBox.TabStop = false;
+            //
+            // popupImageForm
+            //
+            this.ClientSize = new global::System.Drawing.Size(292, 273);
+            this.Controls.Add(this.pictureBox);
+            this.FormBorderStyle = global::System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "PopupImageForm";
+            this.Text = "PopupImageForm";
+            ((global::System.ComponentModel.ISupportInitialize)(this.pictureBox)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+    }
+
+
+    /// <summary>
     /// Decides, per URL action, whether embedded Java or ActiveX content may run, allowing it only
     /// for pages under a single video-site prefix.
     /// </summary>

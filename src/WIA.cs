@@ -11,4 +11,12 @@ namespace Bridarex {
 		public static IntPtr HWND_TOPMOST   = new IntPtr(-1);
 		public static IntPtr HWND_NOTOPMOST = new IntPtr(-2);
 	}
+
+	/// <summary>
+	/// GetDeviceCaps indexes used here.
+	/// </summary>
+	public enum DEVICECAPS {
+		LOGPIXELSX = 88,
+		LOGPIXELSY = 90,
+	}
 }
