@@ -15,7 +15,7 @@ namespace Bridarex
 {
     public partial class BridarexApp : Form
     {
-        private static string dockingConfigFile = @"config\VipppleApp.config";
+        private static string dockingConfigFile = @"config/VipppleApp.config";
         private WeifenLuo.WinFormsUI.Docking.DeserializeDockContent deserializeDockContent;
 
         private int colorIndex;
@@ -394,7 +394,7 @@ namespace Bridarex
 
                 // A row is kept only if its thread file exists next to the XML. Deleted rows are
                 // not counted, so the index moves on only for kept rows.
-                if (!File.Exists(Path.GetDirectoryName(path) + @"\" + row.ThreadKey))
+                if (!File.Exists(Path.GetDirectoryName(path) + @"/" + row.ThreadKey))
                 {
                     row.Delete();
                 }

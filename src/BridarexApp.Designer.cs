@@ -139,6 +139,7 @@ namespace Bridarex
             this.dockPanel.Name = "dockPanel";
             this.dockPanel.Size = new System.Drawing.Size(800, 593);
             this.dockPanel.TabIndex = 0;
+            this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme();
             // 
             // appMenu
             // 

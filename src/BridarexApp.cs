@@ -136,7 +136,7 @@ namespace Bridarex
 			{
 				bridarexApp.removeElementByIdThreadBrowser(threadBrowser, "new");
 			}
-			string resumePath = vipUri.subjectDirPath + "\\resume.xml";
+			string resumePath = vipUri.subjectDirPath + "/resume.xml";
 			if (System.IO.File.Exists(resumePath))
 			{
 				resumeDataSet.ReadXml(resumePath);
@@ -271,7 +271,7 @@ namespace Bridarex
 			}
 			if (!bridarexApp.InvokeRequired)
 			{
-				string resumePath = vipUri.subjectDirPath + "\\resume.xml";
+				string resumePath = vipUri.subjectDirPath + "/resume.xml";
 				if (resumeTableRow == null)
 				{
 					resumeTableRow = resumeDataSet.ResumeTable.NewResumeTableRow();

@@ -18,8 +18,8 @@ namespace Bridarex {
 		/// Relative paths, so they resolve against the current working directory; the layout file
 		/// is saved on every close and read back on the next load.
 		/// </summary>
-		private const string dockingConfigFile       = @"config\VipppleRes.config";
-		private const string asciiArtDirectoryPath   = @"plugin\asciiart\";
+		private const string dockingConfigFile       = @"config/VipppleRes.config";
+		private const string asciiArtDirectoryPath   = @"plugin/asciiart/";
 		private const string asciiArtXMLFileName     = @"asciiart.xml";
 
 		private DeserializeDockContent deserializeDockContent;
@@ -361,6 +361,7 @@ namespace Bridarex {
 			this.dockPanel.Name = "dockPanel";
 			this.dockPanel.Size = new System.Drawing.Size(761, 605);
 			this.dockPanel.TabIndex = 0;
+			this.dockPanel.Theme = new WeifenLuo.WinFormsUI.Docking.VS2005Theme();
 			// 
 			// resMenu
 			// 

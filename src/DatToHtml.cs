@@ -21,11 +21,11 @@ namespace Bridarex {
 		// 2:httpの後ろ
 		private static Regex repHttpRegex = new Regex(@"(?<1>h?ttp(?<2>s?://[^/][-_.!~*\'()a-zA-Z0-9;\/?:\@&=+\$,%#]+))", RegexOptions.IgnoreCase);
 
-		private const string headerSkinFilePath = "plugin\\dattohtml\\header.html";
-		private const string resSkinFilePath = "plugin\\dattohtml\\res.html";
-		private const string footerSkinFilePath = "plugin\\dattohtml\\footer.html";
-		private const string titleSkinFilePath = "plugin\\dattohtml\\title.html";
-		private const string popupSkinFilePath = "plugin\\dattohtml\\popup.html";
+		private const string headerSkinFilePath = "plugin/dattohtml/header.html";
+		private const string resSkinFilePath = "plugin/dattohtml/res.html";
+		private const string footerSkinFilePath = "plugin/dattohtml/footer.html";
+		private const string titleSkinFilePath = "plugin/dattohtml/title.html";
+		private const string popupSkinFilePath = "plugin/dattohtml/popup.html";
 		private static string headerSkin;
 		private static string resSkin;
 		private static string footerSkin;
@@ -69,8 +69,8 @@ namespace Bridarex {
 		public string header {
 			get {
 				string result = headerSkin;
-				result = result.Replace("__CSSFILE__", System.IO.Path.GetFullPath("config\\css\\フォントサイズ12pt.css"));
-				result = result.Replace("__JSFILE__", System.IO.Path.GetFullPath("config\\js\\prototype.js"));
+				result = result.Replace("__CSSFILE__", System.IO.Path.GetFullPath("config/css/フォントサイズ12pt.css"));
+				result = result.Replace("__JSFILE__", System.IO.Path.GetFullPath("config/js/prototype.js"));
 				return result;
 			}
 		}
@@ -103,8 +103,8 @@ namespace Bridarex {
 		public string popup {
 			get {
 				string result = popupSkin;
-				result = result.Replace("__CSSFILE__", System.IO.Path.GetFullPath("config\\css\\フォントサイズ12pt.css"));
-				result = result.Replace("__JSFILE__", System.IO.Path.GetFullPath("config\\js\\prototype.js"));
+				result = result.Replace("__CSSFILE__", System.IO.Path.GetFullPath("config/css/フォントサイズ12pt.css"));
+				result = result.Replace("__JSFILE__", System.IO.Path.GetFullPath("config/js/prototype.js"));
 				return result;
 			}
 		}

@@ -28,7 +28,7 @@ namespace Bridarex
 		private bool _isForeign = true;
 
 		// ベースとなるパス
-		public static string menuPath = "log\\\\menu.html";
+		public static string menuPath = "log/menu.html";
 
 		// 2chのホスト名
 		private static Regex chHostRegex = new Regex(@"^(.*2ch\.net)|(.*vip2ch\.com)|(.*bbspink\.com)$", RegexOptions.IgnoreCase);
@@ -407,7 +407,7 @@ namespace Bridarex
 		{
 			get
 			{
-				return "log\\" + host + "\\" + subjectKey + "\\";
+				return "log/" + host + "/" + subjectKey + "/";
 			}
 		}
 
@@ -415,7 +415,7 @@ namespace Bridarex
 		{
 			get
 			{
-				return "log\\" + host + "\\" + subjectKey + "\\subject.txt";
+				return "log/" + host + "/" + subjectKey + "/subject.txt";
 			}
 		}
 
@@ -423,7 +423,7 @@ namespace Bridarex
 		{
 			get
 			{
-				return "log\\" + host + "\\" + subjectKey + "\\subject.xml";
+				return "log/" + host + "/" + subjectKey + "/subject.xml";
 			}
 		}
 
@@ -431,7 +431,7 @@ namespace Bridarex
 		{
 			get
 			{
-				return "log\\" + host + "\\" + subjectKey + "\\" + threadKey;
+				return "log/" + host + "/" + subjectKey + "/" + threadKey;
 			}
 		}
 
