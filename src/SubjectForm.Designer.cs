@@ -11,6 +11,7 @@ namespace Bridarex
         internal VipToolStrip subjectTool;
         internal System.Windows.Forms.ToolStripComboBox subjectFilterStripComboBox;
         internal System.Windows.Forms.DataGridView subjectGrid;
+        internal System.Windows.Forms.DataGridViewImageColumn stateColumn;
 
         /// <summary>
         /// 使用中のリソースをすべてクリーンアップします。
@@ -36,6 +37,7 @@ namespace Bridarex
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
             this.subjectToolStripContainer = new System.Windows.Forms.ToolStripContainer();
             this.subjectGrid = new System.Windows.Forms.DataGridView();
+            this.stateColumn = new System.Windows.Forms.DataGridViewImageColumn();
             this.subjectTool = new Bridarex.VipToolStrip();
             this.subjectFilterStripComboBox = new System.Windows.Forms.ToolStripComboBox();
             this.subjectToolStripContainer.ContentPanel.SuspendLayout();
@@ -75,6 +77,8 @@ namespace Bridarex
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
             this.subjectGrid.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
             this.subjectGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.subjectGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.stateColumn});
             this.subjectGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.subjectGrid.Location = new System.Drawing.Point(0, 0);
             this.subjectGrid.Name = "subjectGrid";
@@ -83,6 +87,13 @@ namespace Bridarex
             this.subjectGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.subjectGrid.Size = new System.Drawing.Size(292, 248);
             this.subjectGrid.TabIndex = 0;
+            // 
+            // stateColumn
+            // 
+            this.stateColumn.DataPropertyName = "State";
+            this.stateColumn.HeaderText = "State";
+            this.stateColumn.Name = "State";
+            this.stateColumn.ReadOnly = true;
             // 
             // subjectTool
             // 

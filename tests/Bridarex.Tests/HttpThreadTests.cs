@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Bridarex;
+using Xunit;
+
+namespace Bridarex.Tests {
+	[Collection("boards")]
+	public class HttpThreadTests {
+		private const string datUrl = "http://hayabusa.vip2ch.com/news4vip/dat/1700000100.dat";
+		private readonly byte[] dat;
+		private readonly int firstLineLength;
+
+		public HttpThreadTests(BoardFixture fixture) {
+			this.dat = File.ReadAllBytes(Path.Combine(fixture.DataPath, "hayabusa.vip2ch.com/news4vip/dat/1700000100.dat"));
+			this.firstLineLength = Array.IndexOf(this.dat, (byte)'\n') + 1;
+		}
+
+		private static HttpThread Finished(Action<HttpThread> request) {
+			ManualResetEvent done = new ManualResetEvent(false);
+			HttpThread httpThread = new HttpThread(datUrl, null, thread => done.Set());
+			request(httpThread);
+			Assert.True(done.WaitOne(10000), "no complete");
+			return httpThread;
+		}
+
+		[Fact]
+		public void WholeFileComesWithItsLengthAndDate() {
+			HttpThread httpThread = Finished(thread => thread.requestHtml());
+			Assert.Equal(this.dat, httpThread.contents);
+			Assert.Equal(this.dat.Length, httpThread.contentLength);
+			Assert.Equal(HttpStatusCode.OK, httpThread.statusCode);
+			Assert.True(httpThread.lastModified > DateTime.Now.AddHours(-1));
+		}
+
+		[Fact]
+		public void ResumeGetsOnlyTheNewBytes() {
+			HttpThread httpThread = Finished(thread => thread.requestHtmlResume(this.firstLineLength, new DateTime(2000, 1, 1)));
+			Assert.Equal(HttpStatusCode.PartialContent, httpThread.statusCode);
+			Assert.True(httpThread.resume);
+			Assert.Equal(this.dat.Length - this.firstLineLength, httpThread.contentLength);
+			Assert.Equal(new ArraySegment<byte>(this.dat, this.firstLineLength, this.dat.Length - this.firstLineLength), httpThread.contents);
+		}
+
+		[Fact]
+		public void ResumeOfAnUnchangedFileIsNotModified() {
+			HttpThread httpThread = Finished(thread => thread.requestHtmlResume(this.firstLineLength, DateTime.Now.AddDays(1)));
+			Assert.Equal(HttpStatusCode.NotModified, httpThread.statusCode);
+			Assert.False(httpThread.resume);
+		}
+
+		[Fact]
+		public void ResumePastTheEndIsRefused() {
+			HttpThread httpThread = Finished(thread => thread.requestHtmlResume(this.dat.Length + 1, new DateTime(2000, 1, 1)));
+			Assert.Equal(HttpStatusCode.RequestedRangeNotSatisfiable, httpThread.statusCode);
+			Assert.Empty(httpThread.contents);
+		}
+
+		[Fact]
+		public void ResumeThatMissesALineFeedReportsNoBody() {
+			HttpThread httpThread = Finished(thread => thread.requestHtmlResume(this.firstLineLength + 1, new DateTime(2000, 1, 1)));
+			Assert.Equal(HttpStatusCode.PartialContent, httpThread.statusCode);
+			Assert.False(httpThread.resume);
+			Assert.Empty(httpThread.contents);
+		}
+	}
+}
