@@ -18,7 +18,7 @@ namespace Bridarex.Tests {
 		/// <summary>
 		/// The main window as the program shows it, its menu read from a saved menu file.
 		/// </summary>
-		private static BridarexApp ShownApp() {
+		internal static BridarexApp ShownApp() {
 			Directory.CreateDirectory("log");
 			File.Copy("boards/menu.vip2ch.com/bbsmenu.html", VipUri.menuPath);
 			BridarexApp app = new BridarexApp();
@@ -26,11 +26,11 @@ namespace Bridarex.Tests {
 			return app;
 		}
 
-		private static T Field<T>(object target, string name) {
+		internal static T Field<T>(object target, string name) {
 			return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 		}
 
-		private static void Call(object target, string name, params object[] arguments) {
+		internal static void Call(object target, string name, params object[] arguments) {
 			target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, arguments);
 		}
 
