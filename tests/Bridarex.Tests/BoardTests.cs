@@ -26,6 +26,28 @@ namespace Bridarex.Tests {
 			return app;
 		}
 
+		/// <summary>
+		/// Loads the board into the grid, as a double-click on it in Menu does, and waits for its
+		/// subject.txt to be saved.
+		/// </summary>
+		internal static VipUri OpenBoard(BridarexApp app) {
+			VipUri uri = new VipUri(boardUrl);
+			new VipSubject(app, uri).update();
+			BoardFixture.WaitFor(() => File.Exists(uri.subjectTxtPath));
+			return uri;
+		}
+
+		/// <summary>
+		/// Opens the board, then the thread of the given grid row in its tab.
+		/// </summary>
+		internal static ThreadForm OpenThread(BridarexApp app, int row) {
+			OpenBoard(app);
+			SubjectForm subjectForm = Field<SubjectForm>(app, "subjectForm");
+			subjectForm.subjectGrid.BindingContext[subjectForm.subjectGrid.DataSource].Position = row;
+			Call(app, "subjectGrid_DoubleClick", null, null);
+			return (ThreadForm)app.dockPanel.DocumentsToArray()[0];
+		}
+
 		internal static T Field<T>(object target, string name) {
 			return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
 		}
@@ -54,9 +76,7 @@ namespace Bridarex.Tests {
 		[Fact]
 		public void BoardFillsTheGridAndKeepsOnlyRowsWithLogs() {
 			using(BridarexApp app = ShownApp()) {
-				VipUri uri = new VipUri(boardUrl);
-				new VipSubject(app, uri).update();
-				BoardFixture.WaitFor(() => File.Exists(uri.subjectTxtPath));
+				VipUri uri = OpenBoard(app);
 				VipDataSet.SubjectTableRow row = app.selectSubjectTableRow("1700000100.dat");
 				Assert.Equal("はじめてのスレ ", row.Title);
 				Assert.Equal(3, row.ResCount);
@@ -68,8 +88,7 @@ namespace Bridarex.Tests {
 				File.WriteAllText(uri.subjectDirPath + "1700000100.dat", "");
 				app.writeXMLToSubjectTable(uri.subjectXmlPath);
 				File.Delete(uri.subjectTxtPath);
-				new VipSubject(app, uri).update();
-				BoardFixture.WaitFor(() => File.Exists(uri.subjectTxtPath));
+				OpenBoard(app);
 				Assert.Equal("ActiveWidthLog", app.selectSubjectTableRow("1700000100.dat").StateType);
 				Assert.Equal("ActiveNoLog", app.selectSubjectTableRow("1700000200.dat").StateType);
 			}
@@ -111,13 +130,7 @@ namespace Bridarex.Tests {
 		[Fact]
 		public void GridRowOpensAThreadTabAndConvertsItsDat() {
 			using(BridarexApp app = ShownApp()) {
-				VipUri uri = new VipUri(boardUrl);
-				new VipSubject(app, uri).update();
-				BoardFixture.WaitFor(() => File.Exists(uri.subjectTxtPath));
-				SubjectForm subjectForm = Field<SubjectForm>(app, "subjectForm");
-				subjectForm.subjectGrid.BindingContext[subjectForm.subjectGrid.DataSource].Position = 2;
-				Call(app, "subjectGrid_DoubleClick", null, null);
-				ThreadForm threadForm = (ThreadForm)app.dockPanel.DocumentsToArray()[0];
+				ThreadForm threadForm = OpenThread(app, 2);
 				Assert.Equal("はじめてのスレ ", threadForm.TabText);
 				Assert.Equal("1700000100.dat", threadForm.threadBrowser.selectedThread.ThreadKey);
 				BoardFixture.WaitFor(() => threadForm.threadBrowser.htmlStack.Contains("id=\"res:3\""));

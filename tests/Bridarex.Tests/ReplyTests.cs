@@ -28,14 +28,7 @@ namespace Bridarex.Tests {
 		/// Opens the board and the thread's tab, then the reply window from the tab's Res button.
 		/// </summary>
 		private static BridarexRes OpenReply(BridarexApp app, int row) {
-			VipUri uri = new VipUri("http://hayabusa.vip2ch.com/news4vip/");
-			new VipSubject(app, uri).update();
-			BoardFixture.WaitFor(() => File.Exists(uri.subjectTxtPath));
-			SubjectForm subjectForm = BoardTests.Field<SubjectForm>(app, "subjectForm");
-			subjectForm.subjectGrid.BindingContext[subjectForm.subjectGrid.DataSource].Position = row;
-			BoardTests.Call(app, "subjectGrid_DoubleClick", null, null);
-			ThreadForm threadForm = (ThreadForm)app.dockPanel.DocumentsToArray()[0];
-			threadForm.resToolStripButton.PerformClick();
+			BoardTests.OpenThread(app, row).resToolStripButton.PerformClick();
 			BridarexRes res = Application.OpenForms.OfType<BridarexRes>().Single();
 			Application.DoEvents();
 			return res;
