@@ -209,6 +209,13 @@ namespace Bridarex
 		/// </summary>
 		public void complete(HttpThread httpThread)
 		{
+			// A failed request, an error reply or none, leaves the page, the logs and the subject
+			// row as they are; the answers a whole or resumed download expects go on below.
+			if (httpThread.statusCode != System.Net.HttpStatusCode.OK && httpThread.statusCode != System.Net.HttpStatusCode.PartialContent
+				&& httpThread.statusCode != System.Net.HttpStatusCode.NotModified && httpThread.statusCode != System.Net.HttpStatusCode.RequestedRangeNotSatisfiable)
+			{
+				return;
+			}
 			if (bridarexApp.InvokeRequired)
 			{
 				// On the worker thread, when a resume row existed but the server neither resumed

@@ -97,32 +97,39 @@ namespace Bridarex
       HttpWebRequest wr = (HttpWebRequest)HttpWebRequest.Create(httpThread.url);
       wr.UserAgent = "Mozilla/1.0";
 
-      using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
-      using (Stream s = response.GetResponseStream())
+      try
       {
-        httpThread.statusCode = response.StatusCode;
-        httpThread.lastModified = response.LastModified;
-        // ContentLength is a long and is -1 when the server sends no length; the cast keeps that
-        // -1.
-        httpThread.contentLength = (int)response.ContentLength;
-        Byte[] buffer = new Byte[bufferLength];
-        int n = 0;
-        do
+        using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
+        using (Stream s = response.GetResponseStream())
         {
-          n = s.Read(buffer, 0, buffer.Length);
-          httpThread.receivedContentLength += n;
-          lock (httpThread.__contentsLock)
+          httpThread.statusCode = response.StatusCode;
+          httpThread.lastModified = response.LastModified;
+          // ContentLength is a long and is -1 when the server sends no length; the cast keeps that
+          // -1.
+          httpThread.contentLength = (int)response.ContentLength;
+          Byte[] buffer = new Byte[bufferLength];
+          int n = 0;
+          do
           {
-            // The whole buffer is appended, then the unused tail (bufferLength - n bytes) is cut
-            // off at the new received total. With n = 3000 the list grows by 10240 and 7240 bytes
-            // are removed, leaving exactly the bytes read.
-            httpThread.__contents.AddRange(buffer);
-            if (n != bufferLength) { httpThread.__contents.RemoveRange(httpThread.receivedContentLength, (bufferLength - n)); }
+            n = s.Read(buffer, 0, buffer.Length);
+            httpThread.receivedContentLength += n;
+            lock (httpThread.__contentsLock)
+            {
+              // The whole buffer is appended, then the unused tail (bufferLength - n bytes) is cut
+              // off at the new received total. With n = 3000 the list grows by 10240 and 7240 bytes
+              // are removed, leaving exactly the bytes read.
+              httpThread.__contents.AddRange(buffer);
+              if (n != bufferLength) { httpThread.__contents.RemoveRange(httpThread.receivedContentLength, (bufferLength - n)); }
+            }
+            // Raised after every read, including the final zero-byte read that ends the loop.
+            if (httpThread.progress != null) { httpThread.progress(httpThread); }
           }
-          // Raised after every read, including the final zero-byte read that ends the loop.
-          if (httpThread.progress != null) { httpThread.progress(httpThread); }
+          while (n != 0);
         }
-        while (n != 0);
+      }
+      catch (WebException e)
+      {
+        keepFailedStatus(httpThread, e);
       }
 
       if (httpThread.complete != null) { httpThread.complete(httpThread); }
@@ -142,9 +149,14 @@ namespace Bridarex
         using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
         using (Stream s = response.GetResponseStream())
         {
-          // Any reply other than 206 is treated as a failure; this exception is not a WebException
-          // and is not caught below.
-          if (response.StatusCode != HttpStatusCode.PartialContent) { throw new Exception(); }
+          // Any reply other than 206 is reported with its status, nothing received and resume left
+          // false.
+          if (response.StatusCode != HttpStatusCode.PartialContent)
+          {
+            httpThread.statusCode = response.StatusCode;
+            if (httpThread.complete != null) { httpThread.complete(httpThread); }
+            return;
+          }
 
           int n = 0;
           Byte[] buffer = new Byte[bufferLength];
@@ -182,22 +194,39 @@ namespace Bridarex
       }
       catch (WebException e)
       {
-        // Only 304 and 416 raise complete; any other error returns without raising it.
+        // 304 and 416 raise complete with their status; any other failure raises it too, with
+        // the status of its reply or none when no reply came.
         HttpWebResponse response = (HttpWebResponse)e.Response;
-        if (response.StatusCode == HttpStatusCode.NotModified)
+        if (response != null && response.StatusCode == HttpStatusCode.NotModified)
         {
+          response.Close();
           httpThread.statusCode = HttpStatusCode.NotModified;
           if (httpThread.complete != null) { httpThread.complete(httpThread); }
           return;
         }
 
-        if (response.StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable)
+        if (response != null && response.StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable)
         {
+          response.Close();
           httpThread.statusCode = HttpStatusCode.RequestedRangeNotSatisfiable;
           if (httpThread.complete != null) { httpThread.complete(httpThread); }
           return;
         }
+
+        keepFailedStatus(httpThread, e);
+        if (httpThread.complete != null) { httpThread.complete(httpThread); }
       }
+    }
+
+    /// <summary>
+    /// A failed request keeps the status of its reply, or none when no reply came, so data read
+    /// before the failure is not taken for a whole reply; the reply is closed.
+    /// </summary>
+    private static void keepFailedStatus(HttpThread httpThread, WebException e)
+    {
+      HttpWebResponse response = (HttpWebResponse)e.Response;
+      httpThread.statusCode = (response == null) ? default(HttpStatusCode) : response.StatusCode;
+      if (response != null) { response.Close(); }
     }
 
     private static void _requestBinary(HttpThread httpThread)
@@ -205,27 +234,34 @@ namespace Bridarex
       HttpWebRequest wr = (HttpWebRequest)HttpWebRequest.Create(httpThread.url);
       wr.UserAgent = "Mozilla/1.0";
 
-      using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
-      using (Stream s = response.GetResponseStream())
+      try
       {
-        httpThread.statusCode = response.StatusCode;
-        httpThread.lastModified = response.LastModified;
-        httpThread.contentLength = (int)response.ContentLength;
-        Byte[] buffer = new Byte[bufferLength];
-        int n = 0;
-
-        do
+        using (HttpWebResponse response = (HttpWebResponse)wr.GetResponse())
+        using (Stream s = response.GetResponseStream())
         {
-          n = s.Read(buffer, 0, buffer.Length);
-          httpThread.receivedContentLength += n;
-          lock (httpThread.__contentsLock)
+          httpThread.statusCode = response.StatusCode;
+          httpThread.lastModified = response.LastModified;
+          httpThread.contentLength = (int)response.ContentLength;
+          Byte[] buffer = new Byte[bufferLength];
+          int n = 0;
+
+          do
           {
-            httpThread.__contents.AddRange(buffer);
-            if (n != bufferLength) { httpThread.__contents.RemoveRange(httpThread.receivedContentLength, (bufferLength - n)); }
+            n = s.Read(buffer, 0, buffer.Length);
+            httpThread.receivedContentLength += n;
+            lock (httpThread.__contentsLock)
+            {
+              httpThread.__contents.AddRange(buffer);
+              if (n != bufferLength) { httpThread.__contents.RemoveRange(httpThread.receivedContentLength, (bufferLength - n)); }
+            }
+            if (httpThread.progress != null) { httpThread.progress(httpThread); }
           }
-          if (httpThread.progress != null) { httpThread.progress(httpThread); }
+          while (n != 0);
         }
-        while (n != 0);
+      }
+      catch (WebException e)
+      {
+        keepFailedStatus(httpThread, e);
       }
 
       if (httpThread.complete != null) { httpThread.complete(httpThread); }

@@ -40,6 +40,10 @@ namespace Bridarex {
 		}
 
 		public void complete(HttpThread httpThread) {
+			// A failed download leaves the tree and the saved menu as they are.
+			if(httpThread.statusCode != System.Net.HttpStatusCode.OK) {
+				return;
+			}
 			if(this.bridarexApp.InvokeRequired) {
 				this.bridarexApp.Invoke(new Complete(this.complete), new object[] { httpThread });
 			}

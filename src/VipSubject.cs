@@ -46,6 +46,10 @@ namespace Bridarex {
 		}
 
 		public void complete(Bridarex.HttpThread httpThread) {
+			// A failed download leaves the grid and the saved subject.txt as they are.
+			if (httpThread.statusCode != System.Net.HttpStatusCode.OK) {
+				return;
+			}
 			if (bridarexApp.InvokeRequired) {
 				bridarexApp.Invoke(new Complete(this.complete), new object[] { httpThread });
 			}

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Bridarex;
 using Xunit;
@@ -17,9 +18,9 @@ namespace Bridarex.Tests {
 			this.firstLineLength = Array.IndexOf(this.dat, (byte)'\n') + 1;
 		}
 
-		private static HttpThread Finished(Action<HttpThread> request) {
+		private static HttpThread Finished(Action<HttpThread> request, string url = datUrl) {
 			ManualResetEvent done = new ManualResetEvent(false);
-			HttpThread httpThread = new HttpThread(datUrl, null, thread => done.Set());
+			HttpThread httpThread = new HttpThread(url, null, thread => done.Set());
 			request(httpThread);
 			Assert.True(done.WaitOne(10000), "no complete");
 			return httpThread;
@@ -55,6 +56,28 @@ namespace Bridarex.Tests {
 			HttpThread httpThread = Finished(thread => thread.requestHtmlResume(this.dat.Length + 1, new DateTime(2000, 1, 1)));
 			Assert.Equal(HttpStatusCode.RequestedRangeNotSatisfiable, httpThread.statusCode);
 			Assert.Empty(httpThread.contents);
+		}
+
+		[Fact]
+		public void FailedRequestsStillComplete() {
+			string missingUrl = "http://hayabusa.vip2ch.com/news4vip/dat/1.dat";
+			Assert.Equal(HttpStatusCode.NotFound, Finished(thread => thread.requestHtml(), missingUrl).statusCode);
+			Assert.Equal(HttpStatusCode.NotFound, Finished(thread => thread.requestHtmlResume(10, new DateTime(2000, 1, 1)), missingUrl).statusCode);
+
+			TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+			closed.Start();
+			int closedPort = ((IPEndPoint)closed.LocalEndpoint).Port;
+			closed.Stop();
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", closedPort);
+			try {
+				HttpThread httpThread = Finished(thread => thread.requestHtmlResume(this.firstLineLength, new DateTime(2000, 1, 1)));
+				Assert.Equal(default(HttpStatusCode), httpThread.statusCode);
+				Assert.False(httpThread.resume);
+			}
+			finally {
+				WebRequest.DefaultWebProxy = proxy;
+			}
 		}
 
 		[Fact]
