@@ -126,6 +126,7 @@ namespace Bridarex {
 		/// not anything was posted.
 		/// </summary>
 		private void BridarexRes_FormClosing(object sender, FormClosingEventArgs e) {
+			Directory.CreateDirectory(Path.GetDirectoryName(BridarexRes.dockingConfigFile));
 			this.dockPanel.SaveAsXml(Path.GetFullPath(BridarexRes.dockingConfigFile));
 			this.writeAsciiArtXML();
 		}
@@ -174,7 +175,8 @@ namespace Bridarex {
 			}
 
 			// Each subfolder is a category and its name is the path with the art directory prefix
-			// cut off.
+			// cut off. On a first run the folder is made, empty.
+			Directory.CreateDirectory(BridarexRes.asciiArtDirectoryPath);
 			foreach(string asciiArtCategoryDirectoryPath in Directory.GetDirectories(BridarexRes.asciiArtDirectoryPath)) {
 				string asciiArtCategoryName = asciiArtCategoryDirectoryPath.Substring(BridarexRes.asciiArtDirectoryPath.Length);
 				int asciiArtTextFileCount = 0;
@@ -266,6 +268,10 @@ namespace Bridarex {
 
 		private void fileDataGridView_SelectionChanged(object sender, EventArgs e) {
 			BindingManagerBase bindingManagerBase = this.asciiArtForm.asciiArtFileDataGridView.BindingContext[this.asciiArtForm.asciiArtFileDataGridView.DataSource, this.asciiArtForm.asciiArtFileDataGridView.DataMember];
+			// With no file listed there is no current row, and the previous preview stays.
+			if(bindingManagerBase.Position < 0) {
+				return;
+			}
 			// Current is the row under the binding manager's position, which may differ from the
 			// highlighted grid row.
 			DataRowView selectedRow = (DataRowView)bindingManagerBase.Current;
@@ -292,7 +298,9 @@ namespace Bridarex {
 			// Art is appended after the message text so earlier text is kept, and the paste count
 			// goes into the saved index.
 			this.posterForm.messageTextBox.Text += this.asciiArtForm.asciiArtTextBox.Text;
-			this.selectedAsciiArtFile.PasteCount++;
+			if(this.selectedAsciiArtFile != null) {
+				this.selectedAsciiArtFile.PasteCount++;
+			}
 			this.isAsciiArt = true;
 		}
 

@@ -74,13 +74,44 @@ namespace Bridarex.Tests {
 		}
 
 		[Fact]
-		public void ArtIndexFiltersByCategoryAndKeepsPasteCounts() {
-			Directory.CreateDirectory("plugin/asciiart/extra");
-			File.WriteAllText("plugin/asciiart/extra/extra.txt", "extra", shiftJis);
+		public void FirstRunWithoutArtOrConfigFoldersOpensAndSaves() {
+			Directory.Move("plugin/asciiart", "asciiart.kept");
+			Directory.Move("config", "config.kept");
+			try {
+				using(BridarexRes res = new BridarexRes(NewsRow())) {
+					res.Show();
+					BoardTests.Call(res, "fileDataGridView_SelectionChanged", null, null);
+					BoardTests.Field<AsciiArtForm>(res, "asciiArtForm").asciiArtPasteToolStripButton.PerformClick();
+					Assert.Equal(string.Empty, BoardTests.Field<PosterForm>(res, "posterForm").messageTextBox.Text);
+					res.Close();
+				}
+				Assert.True(File.Exists("config/VipppleRes.config"));
+				Assert.True(File.Exists("plugin/asciiart/asciiart.xml"));
+			}
+			finally {
+				foreach(string folder in new string[] { "plugin/asciiart", "config" }) {
+					if(Directory.Exists(folder)) {
+						Directory.Delete(folder, true);
+					}
+				}
+				Directory.Move("asciiart.kept", "plugin/asciiart");
+				Directory.Move("config.kept", "config");
+			}
+		}
+
+		private static VipDataSet.SubjectTableRow NewsRow() {
 			VipDataSet.SubjectTableRow row = new VipDataSet().SubjectTable.NewSubjectTableRow();
 			row.Host = "hayabusa.vip2ch.com";
 			row.SubjectKey = "news4vip";
 			row.ThreadKey = "1700000100.dat";
+			return row;
+		}
+
+		[Fact]
+		public void ArtIndexFiltersByCategoryAndKeepsPasteCounts() {
+			Directory.CreateDirectory("plugin/asciiart/extra");
+			File.WriteAllText("plugin/asciiart/extra/extra.txt", "extra", shiftJis);
+			VipDataSet.SubjectTableRow row = NewsRow();
 			try {
 				using(BridarexRes res = new BridarexRes(row)) {
 					res.Show();
