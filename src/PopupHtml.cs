@@ -215,7 +215,7 @@ namespace Bridarex {
             // are refused, pages whose URL starts with the YouTube prefix are allowed, and
             // everything else is refused. The prefix match is case-sensitive and exact, so an
             // https or differently cased URL falls into the refusal branch.
-            if (0x1400 <= dwAction && dwAction <= 0x15ff) {
+            if (0x1c00 <= dwAction && dwAction <= 0x1cff) {
                 // URLACTION_JAVA_MIN-URLACTION_JAVA_MAX
                 if (pwszUrl.IndexOf("about:") == 0) {
                     pPolicy = 3; // URLPOLICY_DISALLOW

@@ -6,8 +6,8 @@ namespace Bridarex.Tests {
 		private const int INET_E_DEFAULT_ACTION = unchecked((int)0x800C0011);
 
 		[Theory]
-		[InlineData(0x1400, "about:blank", 3)]
-		[InlineData(0x15ff, "http://www.youtube.com/watch?v=1", 0)]
+		[InlineData(0x1c00, "about:blank", 3)]
+		[InlineData(0x1cff, "http://www.youtube.com/watch?v=1", 0)]
 		[InlineData(0x1200, "http://other.example/", 3)]
 		[InlineData(0x13ff, "about:blank", 3)]
 		[InlineData(0x1300, "http://www.youtube.com/v/1", 0)]
@@ -22,6 +22,7 @@ namespace Bridarex.Tests {
 			InternetSecurityPresenter presenter = new InternetSecurityPresenter();
 			byte policy;
 			Assert.Equal(INET_E_DEFAULT_ACTION, presenter.internetSecurityManagerHelper_ProcessUrlAction("http://www.youtube.com/", 0x1000, out policy, 1, 0, 0, 0, 0));
+			Assert.Equal(INET_E_DEFAULT_ACTION, presenter.internetSecurityManagerHelper_ProcessUrlAction("http://other.example/", 0x1400, out policy, 1, 0, 0, 0, 0));
 			int zone;
 			Assert.Equal(INET_E_DEFAULT_ACTION, presenter.internetSecurityManagerHelper_MapUrlToZone("http://www.youtube.com/", out zone, 0));
 		}
