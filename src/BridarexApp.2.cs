@@ -112,6 +112,7 @@ namespace Bridarex
 
             // Document tabs are closed before saving, so the saved layout holds only the fixed
             // panes.
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(dockingConfigFile)));
             this.dockPanel.SaveAsXml(Path.GetFullPath(dockingConfigFile));
         }
 
@@ -292,9 +293,9 @@ namespace Bridarex
 
         public void addSubjectHistoryListView(ListViewItem item)
         {
-            // FindItemWithText matches the start of the first column, so a board whose name is a
-            // prefix of an existing entry is not added.
-            ListViewItem addedItem = this.subjectHistoryForm.subjectHistoryListView.FindItemWithText(item.Text);
+            // The whole text must match, so a board whose name is a prefix of an existing entry is
+            // still added. The search needs a start index, which an empty list does not have.
+            ListViewItem addedItem = (this.subjectHistoryForm.subjectHistoryListView.Items.Count == 0) ? null : this.subjectHistoryForm.subjectHistoryListView.FindItemWithText(item.Text, true, 0, false);
 
             if (addedItem == null)
             {
@@ -388,19 +389,18 @@ namespace Bridarex
             // table bound to the grid.
             tempSet.Merge(this.vipDataSet1);
 
-            for (int i = 0; i < tempSet.SubjectTable.Count; )
+            for (int i = tempSet.SubjectTable.Count - 1; i >= 0; i--)
             {
                 VipDataSet.SubjectTableRow row = tempSet.SubjectTable[i];
 
-                // A row is kept only if its thread file exists next to the XML. Deleted rows are
-                // not counted, so the index moves on only for kept rows.
+                // A row is kept only if its thread file exists next to the XML. Delete removes an
+                // added row at once and marks a loaded one, so the rows are walked from the end.
                 if (!File.Exists(Path.GetDirectoryName(path) + @"/" + row.ThreadKey))
                 {
                     row.Delete();
                 }
                 else
                 {
-                    i++;
                     // Saved rows drop their state image and are marked "DeadLink";
                     // readXMLToSubjectTable sets a single image on every row again.
                     row.State = null;
@@ -446,9 +446,9 @@ namespace Bridarex
             }
             else
             {
-                // Quotes in the typed text are doubled for the filter expression. The text is
-                // still used inside a Like pattern.
-                this.vipDataSet1.SubjectTable.DefaultView.RowFilter = string.Format("Title Like '%{0}%'", this.subjectForm.subjectFilterStripComboBox.Text.Replace("'", "''"));
+                // Quotes in the typed text are doubled for the filter expression, and the Like
+                // pattern's own characters [ ] * % are bracketed so they match themselves.
+                this.vipDataSet1.SubjectTable.DefaultView.RowFilter = string.Format("Title Like '%{0}%'", System.Text.RegularExpressions.Regex.Replace(this.subjectForm.subjectFilterStripComboBox.Text.Replace("'", "''"), @"[\[\]*%]", "[$0]"));
             }
         }
 
@@ -661,7 +661,13 @@ namespace Bridarex
 
         private void showImagePopup(Image value)
         {
+            // The capture shown before is released once it is replaced.
+            Image previous = popupImageForm.pictureBox.Image;
             popupImageForm.pictureBox.Image = value;
+            if (previous != null && previous != value)
+            {
+                previous.Dispose();
+            }
 
             // マウスポインタの位置を取得する。
             Point cursor = Cursor.Position;
@@ -1055,7 +1061,7 @@ namespace Bridarex
                 }
 
                 string tmp = webBrowserElementParent.Id.ToLower();
-                tmp = tmp.Replace("id:", string.Empty);
+                tmp = tmp.Replace("mes:", string.Empty);
 
                 HtmlElement resIDElement = webBrowserElement.Document.GetElementById("id:" + tmp);
 
@@ -1463,9 +1469,10 @@ namespace Bridarex
 
             if (button.Checked)
             {
-                // Each checked button owns its own 15-second timer. The button and the timer both
-                // hold the same pair, so either one can reach the other.
-                Timer timer = new Timer();
+                // Each checked button owns its own 15-second timer, held in the tab's container so
+                // that closing the tab disposes and stops it. The button and the timer both hold
+                // the same pair, so either one can reach the other.
+                Timer timer = new Timer(button.Container);
                 timer.Interval = 15000;
                 timer.Tick += new EventHandler(autoReloadTimer_Tick);
                 timer.Start();

@@ -91,6 +91,11 @@ namespace Bridarex.Tests {
 				OpenBoard(app);
 				Assert.Equal("ActiveWidthLog", app.selectSubjectTableRow("1700000100.dat").StateType);
 				Assert.Equal("ActiveNoLog", app.selectSubjectTableRow("1700000200.dat").StateType);
+
+				File.Delete(uri.subjectDirPath + "1700000100.dat");
+				app.writeXMLToSubjectTable(uri.subjectXmlPath);
+				Assert.DoesNotContain("1700000100.dat", File.ReadAllText(uri.subjectXmlPath));
+				Assert.Equal(3, app.vipDataSet1.SubjectTable.Count);
 			}
 		}
 
@@ -111,6 +116,11 @@ namespace Bridarex.Tests {
 				subjectForm.subjectFilterStripComboBox.Text = "スレ";
 				Call(app, "subjectFilterStripComboBox_TextUpdate", null, null);
 				Assert.Equal(2, subjectForm.subjectGrid.Rows.Count);
+				subjectForm.subjectFilterStripComboBox.Text = "[*%";
+				Call(app, "subjectFilterStripComboBox_TextUpdate", null, null);
+				Assert.Equal(0, subjectForm.subjectGrid.Rows.Count);
+				subjectForm.subjectFilterStripComboBox.Text = "スレ";
+				Call(app, "subjectFilterStripComboBox_TextUpdate", null, null);
 				Call(app, "subjectFilterStripComboBox_KeyDown", null, new KeyEventArgs(Keys.Return));
 				Call(app, "subjectFilterStripComboBox_KeyDown", null, new KeyEventArgs(Keys.Return));
 				Assert.Equal(1, subjectForm.subjectFilterStripComboBox.Items.Count);
@@ -136,6 +146,18 @@ namespace Bridarex.Tests {
 				BoardFixture.WaitFor(() => threadForm.threadBrowser.htmlStack.Contains("id=\"res:3\""));
 				Assert.Contains("<!--gartatia-->", threadForm.threadBrowser.htmlStack);
 				Assert.Contains("どうも", threadForm.threadBrowser.htmlStack);
+			}
+		}
+
+		[Fact]
+		public void AutoReloadStopsWhenItsTabCloses() {
+			using(BridarexApp app = ShownApp()) {
+				ThreadForm threadForm = OpenThread(app, 2);
+				threadForm.autoReloadToolStripButton.PerformClick();
+				Timer timer = ((System.Collections.Generic.KeyValuePair<VipToolStripButton, Timer>)threadForm.autoReloadToolStripButton.Tag).Value;
+				Assert.True(timer.Enabled);
+				threadForm.DockHandler.Close();
+				Assert.False(timer.Enabled);
 			}
 		}
 	}
