@@ -40,6 +40,7 @@ namespace Bridarex {
 		public Int32 memoryResCount;
 
 		private Int32 _readIndex;
+		private bool _newWritten;
 
 		public DatToHtml() {
 			loadSkinFile();
@@ -163,8 +164,9 @@ namespace Bridarex {
 		}
 
 		public void convertMemory(byte[] buf) {
-			if (_readIndex == 0) {
+			if (!_newWritten) {
 				_res.Append("        <a id=\"new\" name=\"new\"></a>\n");
+				_newWritten = true;
 			}
 			Encoding enc = Encoding.GetEncoding("Shift_JIS");
 			int endIndex = _readIndex;

@@ -31,9 +31,9 @@ namespace Bridarex
 		public static string menuPath = "log/menu.html";
 
 		// 2chのホスト名
-		private static Regex chHostRegex = new Regex(@"^(.*2ch\.net)|(.*vip2ch\.com)|(.*bbspink\.com)$", RegexOptions.IgnoreCase);
+		private static Regex chHostRegex = new Regex(@"^(?:(.*2ch\.net)|(.*vip2ch\.com)|(.*bbspink\.com))$", RegexOptions.IgnoreCase);
 		// レス番号を指定したスレッドのURL：DATファイル参照形式
-		private static Regex resNumberDatRegex = new Regex(@"^http://(?<1>[^/]+)/(?<2>[^/]+)/dat/(?<3>[^/]+)/(?<4>[0-9]+)(?:-(?<5>[0-9]+))?", RegexOptions.IgnoreCase);
+		private static Regex resNumberDatRegex = new Regex(@"^http://(?<1>[^/]+)/(?<2>[^/]+)/dat/(?<3>[^/]+)/(?<4>[0-9]+)(?:-(?<5>[0-9]+))?$", RegexOptions.IgnoreCase);
 		// レス番号を指定したスレッドのURL：read.cgi参照形式
 		private static Regex resNumberReadCgiRegex = new Regex(@"^http://(?<1>[^/]+)/test/read.cgi/(?<2>[^/]+)/(?<3>[^/]+)/(?<4>[0-9]+)(?:-(?<5>[0-9]+))?$", RegexOptions.IgnoreCase);
 		// スレッドのURL：DATファイル参照形式

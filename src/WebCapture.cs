@@ -55,7 +55,9 @@ namespace Bridarex
 			HtmlDocument htmlDocument = this.captureBrowser.Document;
 			HtmlElement  htmlElement = htmlDocument.Body;
 			Rectangle    rect  = new Rectangle(new Point(0, 0), htmlElement.ScrollRectangle.Size);
-			this.captureImage = new Bitmap(rect.Size.Width, rect.Size.Height, Graphics.FromHwnd(this.windowHandle));
+			using(Graphics windowGraphics = Graphics.FromHwnd(this.windowHandle)) {
+				this.captureImage = new Bitmap(rect.Size.Width, rect.Size.Height, windowGraphics);
+			}
 			Graphics graphics = Graphics.FromImage(this.captureImage);
 			try {
 				IOleObject oleObject = (IOleObject)htmlDocument.DomDocument;
