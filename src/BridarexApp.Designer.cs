@@ -48,8 +48,8 @@ namespace Bridarex
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.appQuitXToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editEToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.redoUToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.undoRToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.undoUToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.redoRToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.cutTToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.copyCToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -250,8 +250,8 @@ namespace Bridarex
             // editEToolStripMenuItem
             // 
             this.editEToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.redoUToolStripMenuItem,
-            this.undoRToolStripMenuItem,
+            this.undoUToolStripMenuItem,
+            this.redoRToolStripMenuItem,
             this.toolStripSeparator3,
             this.cutTToolStripMenuItem,
             this.copyCToolStripMenuItem,
@@ -262,19 +262,19 @@ namespace Bridarex
             this.editEToolStripMenuItem.Size = new System.Drawing.Size(56, 20);
             this.editEToolStripMenuItem.Text = "編集(&E)";
             // 
-            // redoUToolStripMenuItem
+            // undoUToolStripMenuItem
             // 
-            this.redoUToolStripMenuItem.Name = "redoUToolStripMenuItem";
-            this.redoUToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
-            this.redoUToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
-            this.redoUToolStripMenuItem.Text = "元に戻す(&U)";
+            this.undoUToolStripMenuItem.Name = "undoUToolStripMenuItem";
+            this.undoUToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
+            this.undoUToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+            this.undoUToolStripMenuItem.Text = "元に戻す(&U)";
             // 
-            // undoRToolStripMenuItem
+            // redoRToolStripMenuItem
             // 
-            this.undoRToolStripMenuItem.Name = "undoRToolStripMenuItem";
-            this.undoRToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
-            this.undoRToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
-            this.undoRToolStripMenuItem.Text = "やり直し(&R)";
+            this.redoRToolStripMenuItem.Name = "redoRToolStripMenuItem";
+            this.redoRToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Y)));
+            this.redoRToolStripMenuItem.Size = new System.Drawing.Size(171, 22);
+            this.redoRToolStripMenuItem.Text = "やり直し(&R)";
             // 
             // toolStripSeparator3
             // 
@@ -475,8 +475,8 @@ namespace Bridarex
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripMenuItem appQuitXToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem editEToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem redoUToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem undoRToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem undoUToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem redoRToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem cutTToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem copyCToolStripMenuItem;
