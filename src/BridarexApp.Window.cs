@@ -627,7 +627,7 @@ namespace Bridarex
             // driving the popup.
             User32Dll.ShowWindow(popupHtmlForm.Handle, ShowWindowCommand.SW_SHOWNOACTIVATE);
             User32Dll.SetWindowPos(
-                popupHtmlForm.Handle, WIA.HWND_TOP,
+                popupHtmlForm.Handle, HwndInsertAfter.HWND_TOP,
                 tempLeft, tempTop, popupHtmlForm.Width, popupHtmlForm.Height,
                 SWP.NOACTIVATE);
         }
@@ -654,7 +654,7 @@ namespace Bridarex
             popupImageForm.ShowInTaskbar = false;
             User32Dll.ShowWindow(popupImageForm.Handle, ShowWindowCommand.SW_SHOWNOACTIVATE);
             User32Dll.SetWindowPos(
-                popupImageForm.Handle, WIA.HWND_TOP,
+                popupImageForm.Handle, HwndInsertAfter.HWND_TOP,
                 tempLeft, tempTop, popupImageForm.Width, popupImageForm.Height,
                 SWP.NOACTIVATE);
         }
@@ -680,7 +680,7 @@ namespace Bridarex
             popupImageForm.ShowInTaskbar = false;
             User32Dll.ShowWindow(popupImageForm.Handle, ShowWindowCommand.SW_SHOWNOACTIVATE);
             User32Dll.SetWindowPos(
-                popupImageForm.Handle, WIA.HWND_TOP,
+                popupImageForm.Handle, HwndInsertAfter.HWND_TOP,
                 tempLeft, tempTop, popupImageForm.Width, popupImageForm.Height,
                 SWP.NOACTIVATE);
         }

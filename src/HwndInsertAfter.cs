@@ -5,7 +5,7 @@ namespace Bridarex {
 	/// Insert-after handles for SetWindowPos: zero, one and the negative values minus one and minus
 	/// two.
 	/// </summary>
-	public class WIA {
+	public class HwndInsertAfter {
 		public static IntPtr HWND_TOP       = IntPtr.Zero;
 		public static IntPtr HWND_BOTTOM    = new IntPtr(1);
 		public static IntPtr HWND_TOPMOST   = new IntPtr(-1);
