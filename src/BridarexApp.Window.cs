@@ -242,13 +242,13 @@ namespace Bridarex
             {
                 TreeNode node = (TreeNode)e.Current;
 
-                TreeNode tmp = this.findMenuTreeBySubjectKey(node, subjectKey);
+                TreeNode foundNode = this.findMenuTreeBySubjectKey(node, subjectKey);
 
                 // The search is depth first and checks children before their parent, so the
                 // deepest matching node wins.
-                if (tmp != null)
+                if (foundNode != null)
                 {
-                    return tmp;
+                    return foundNode;
                 }
             }
 
@@ -283,8 +283,8 @@ namespace Bridarex
              */
             if (this.menuForm.menuTree.SelectedNode.Tag != null)
             {
-                VipSubject table = new VipSubject(this, new VipUri((string)this.menuForm.menuTree.SelectedNode.Tag));
-                table.update();
+                VipSubject vipSubject = new VipSubject(this, new VipUri((string)this.menuForm.menuTree.SelectedNode.Tag));
+                vipSubject.update();
 
                 ListViewItem item = new ListViewItem(new string[] { this.menuForm.menuTree.SelectedNode.Text, (string)this.menuForm.menuTree.SelectedNode.Tag });
                 this.addSubjectHistoryListView(item);
@@ -316,8 +316,8 @@ namespace Bridarex
             {
                 ListViewItem item = (ListViewItem)enumerator.Current;
 
-                VipSubject table = new VipSubject(this, new VipUri(item.SubItems[1].Text));
-                table.update();
+                VipSubject vipSubject = new VipSubject(this, new VipUri(item.SubItems[1].Text));
+                vipSubject.update();
             }
         }
 
@@ -457,10 +457,10 @@ namespace Bridarex
             // リターンキーが押下された場合。
             if (e.KeyCode == Keys.Return)
             {
-                string tempTest = this.subjectForm.subjectFilterStripComboBox.Text;
+                string filterText = this.subjectForm.subjectFilterStripComboBox.Text;
                 // Filter texts are added to the history only when not empty and not already
                 // present.
-                if (tempTest != string.Empty && !this.subjectForm.subjectFilterStripComboBox.Items.Contains(tempTest))
+                if (filterText != string.Empty && !this.subjectForm.subjectFilterStripComboBox.Items.Contains(filterText))
                 {
                     this.subjectForm.subjectFilterStripComboBox.Items.Add(
                         this.subjectForm.subjectFilterStripComboBox.Text);
@@ -506,9 +506,9 @@ namespace Bridarex
         {
 
 
-            BindingManagerBase base1 = this.subjectForm.subjectGrid.BindingContext[this.subjectForm.subjectGrid.DataSource, this.subjectForm.subjectGrid.DataMember];
+            BindingManagerBase bindingManagerBase = this.subjectForm.subjectGrid.BindingContext[this.subjectForm.subjectGrid.DataSource, this.subjectForm.subjectGrid.DataMember];
 
-            DataRowView selectedview = (DataRowView)base1.Current;
+            DataRowView selectedview = (DataRowView)bindingManagerBase.Current;
             VipDataSet.SubjectTableRow selectedrow = (VipDataSet.SubjectTableRow)selectedview.Row;
 
             /*
@@ -552,8 +552,8 @@ namespace Bridarex
 
             VipUri vipUri = new VipUri(selectedrow.Host, selectedrow.SubjectKey, selectedrow.ThreadKey);
 
-            VipThread table = new VipThread(this, vipUri, selectedThreadForm.threadBrowser);
-            table.update();
+            VipThread vipThread = new VipThread(this, vipUri, selectedThreadForm.threadBrowser);
+            vipThread.update();
         }
 
 
@@ -778,11 +778,11 @@ namespace Bridarex
                 // returns null for the missing ones.
                 for (int i = 1; i <= end; i++)
                 {
-                    string tempString = reader.ReadLine();
+                    string line = reader.ReadLine();
 
                     if (begin <= i && i <= end)
                     {
-                        builder.Append(converter.convertLine(i, tempString));
+                        builder.Append(converter.convertLine(i, line));
                     }
                 }
 
@@ -1060,10 +1060,10 @@ namespace Bridarex
                     return;
                 }
 
-                string tmp = webBrowserElementParent.Id.ToLower();
-                tmp = tmp.Replace("mes:", string.Empty);
+                string resNumber = webBrowserElementParent.Id.ToLower();
+                resNumber = resNumber.Replace("mes:", string.Empty);
 
-                HtmlElement resIDElement = webBrowserElement.Document.GetElementById("id:" + tmp);
+                HtmlElement resIDElement = webBrowserElement.Document.GetElementById("id:" + resNumber);
 
                 if (resIDElement == null)
                 {
@@ -1071,7 +1071,7 @@ namespace Bridarex
                 }
 
                 // The found ID element is only written to the console.
-                Console.WriteLine(tmp);
+                Console.WriteLine(resNumber);
                 Console.WriteLine(resIDElement.InnerHtml);
 
             }
@@ -1398,8 +1398,8 @@ namespace Bridarex
             }
 
             VipUri vipUri = new VipUri(threadBrowser.selectedThread.Host, threadBrowser.selectedThread.SubjectKey, threadBrowser.selectedThread.ThreadKey);
-            VipThread table = new VipThread(this, vipUri, threadForm.threadBrowser);
-            table.update();
+            VipThread vipThread = new VipThread(this, vipUri, threadForm.threadBrowser);
+            vipThread.update();
         }
 
         private void resToolStripButton_Click(object sender, EventArgs e)
@@ -1509,8 +1509,8 @@ namespace Bridarex
             }
 
             VipUri vipUri = new VipUri(threadBrowser.selectedThread.Host, threadBrowser.selectedThread.SubjectKey, threadBrowser.selectedThread.ThreadKey);
-            VipThread table = new VipThread(this, vipUri, threadForm.threadBrowser);
-            table.update();
+            VipThread vipThread = new VipThread(this, vipUri, threadForm.threadBrowser);
+            vipThread.update();
         }
     }
 }

@@ -27,7 +27,7 @@ namespace Bridarex {
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(vipUri.resPostUrl);
 			request.Method = "POST";
 			request.UserAgent = "Monazilla/1.00";
-			request.Referer = vipUri.resPostReffer;
+			request.Referer = vipUri.resPostReferer;
 			request.ContentType = "application/x-www-form-urlencoded";
 			request.ContentLength = body.Length;
 			using(Stream stream = request.GetRequestStream()) {

@@ -68,14 +68,14 @@ namespace Bridarex {
 		/// <param name="reader">StreamReader</param>
 		public void loadStream(StreamReader reader) {
 			Byte[] state = null;
-			Byte[] stateWidthLog = null;
+			Byte[] stateWithLog = null;
 			using (MemoryStream memStream = new MemoryStream()) {
 				Properties.Resources.txtfiles51_0.Save(memStream);
 				state = memStream.ToArray();
 			}
 			using (MemoryStream memStream = new MemoryStream()) {
 				Properties.Resources.txtfiles51_1.Save(memStream);
-				stateWidthLog = memStream.ToArray();
+				stateWithLog = memStream.ToArray();
 			}
 
 
@@ -102,7 +102,7 @@ namespace Bridarex {
 						}
 						else {
 							subjectTableRow.Number = number;
-							subjectTableRow.State = stateWidthLog;
+							subjectTableRow.State = stateWithLog;
 							subjectTableRow.ResCount = Int32.Parse(match.Groups[3].Value);
 							subjectTableRow.StateType = "ActiveWidthLog";
 						}

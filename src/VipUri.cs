@@ -392,7 +392,7 @@ namespace Bridarex
 			}
 		}
 
-		public string resPostReffer
+		public string resPostReferer
 		{
 			get
 			{
