@@ -26,7 +26,7 @@ namespace Bridarex
   /// </summary>
   public class InternetSecurityManagerHelper : InternetSecurityManagerHelper.IServiceProvider, InternetSecurityManagerHelper.IInternetSecurityManager
   {
-    private const int INET_E_DEFAULT_ACTION = unchecked((int)0x800C0011);
+    internal const int INET_E_DEFAULT_ACTION = unchecked((int)0x800C0011);
     private const int E_NOINTERFACE = unchecked((int)0x80004002);
     private static Guid IID_IProfferService = new Guid("cb728b20-f786-11ce-92ad-00aa00a74cd0");
     private static Guid IID_IInternetSecurityManager = new Guid("79eac9ee-baf9-11ce-8c82-00aa004ba90b");

@@ -200,7 +200,7 @@ namespace Bridarex {
             // Returning the default-action code means the zone written here is not used; the
             // browser maps the URL to its zone itself.
             pdwZone = 0;
-            return unchecked((int) 0x800C0011);// INET_E_DEFAULT_ACTION
+            return InternetSecurityManagerHelper.INET_E_DEFAULT_ACTION;
         }
         public int internetSecurityManagerHelper_ProcessUrlAction(string pwszUrl,
                     int dwAction,
@@ -238,7 +238,7 @@ namespace Bridarex {
             }
             // Actions outside both ranges return the default-action code, which leaves the
             // decision to the browser's normal zone settings.
-            return unchecked((int) 0x800C0011);
+            return InternetSecurityManagerHelper.INET_E_DEFAULT_ACTION;
         }
 
         #endregion
