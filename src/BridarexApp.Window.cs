@@ -170,8 +170,7 @@ namespace Bridarex
                 return null;
             }
 
-            ThreadForm threadForm = new ThreadForm();
-            return threadForm;
+            return new ThreadForm();
         }
 
         protected override void WndProc(ref Message m)
@@ -1487,7 +1486,6 @@ namespace Bridarex
                 Timer timer = ((KeyValuePair<VipToolStripButton, Timer>)button.Tag).Value;
 
                 timer.Stop();
-                timer = null;
 
                 button.Tag = null;
             }

@@ -81,7 +81,7 @@ namespace Bridarex
     /// <summary>
     /// Returns a copy taken under the lock, so a caller never sees the list change while it reads.
     /// </summary>
-    public Byte[] contents { get { lock (__contentsLock) { Byte[] r = __contents.ToArray(); return r; } } }
+    public Byte[] contents { get { lock (__contentsLock) { return __contents.ToArray(); } } }
     public DateTime lastModified { get { lock (__lastModifiedLock) { return __lastModified; } } set { lock (__lastModifiedLock) { __lastModified = value; } } }
     public int contentLength { get { lock (__contentLengthLock) { return __contentLength; } } set { lock (__contentLengthLock) { __contentLength = value; } } }
     public int receivedContentLength { get { lock (__receivedContentLengthLock) { return __receivedContentLength; } } set { lock (__receivedContentLengthLock) { __receivedContentLength = value; } } }
@@ -164,7 +164,7 @@ namespace Bridarex
           // the remote data no longer lines up with the local copy, and completion is reported as
           // PartialContent with no body and resume left false.
           n = s.Read(buffer, 0, 1);
-          if (buffer[0] != (Byte)10)
+          if (buffer[0] != 10)
           {
             httpThread.statusCode = HttpStatusCode.PartialContent;
             if (httpThread.complete != null) { httpThread.complete(httpThread); }
