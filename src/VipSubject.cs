@@ -15,7 +15,7 @@ namespace Bridarex {
 		/// <summary>
 		/// 特定の板を初期化する
 		/// </summary>
-		/// <param name="app">BridarexClient</param>
+		/// <param name="app">BridarexApp</param>
 		/// <param name="aVipUri">板のVipUri</param>
 		public VipSubject(BridarexApp app, VipUri aVipUri) {
 			bridarexApp = app;
